@@ -591,6 +591,36 @@ namespace Dls_Sequence_Sample
             }
         }
 
+        // Convert the camera pixel values of each captured frame to a grey bitmap
+        private unsafe void convertCameraImages(DlsImport.tDlsFrameInfo frameInfo, int maxSensorPixelValue, int imageOffset, UInt16[] camImageData, ref List<Image> camImages)
+        {
+            // Maps 0..maxSensorPixelValue onto 0..255, as in the snapshot sample.
+            double byteFactor = (double)256 / (maxSensorPixelValue + 1);
+
+            for (int iterator = 0; iterator < m_CamImageCount; iterator++)
+            {
+                Bitmap camImage = new Bitmap(frameInfo.Width, frameInfo.Height, PixelFormat.Format24bppRgb);
+                BitmapData camData = camImage.LockBits(new Rectangle(0, 0, camImage.Width, camImage.Height), ImageLockMode.WriteOnly, camImage.PixelFormat);
+                byte* camPtr = (byte*)camData.Scan0.ToPointer();
+                int frameOffset = imageOffset + iterator * frameInfo.Width * frameInfo.Height;
+
+                for (int iRow = 0; iRow < frameInfo.Height; iRow++)
+                {
+                    for (int iCol = 0; iCol < frameInfo.Width; iCol++)
+                    {
+                        byte grey = (byte)Math.Floor(camImageData[frameOffset + iRow * frameInfo.Width + iCol] * byteFactor);
+                        camPtr[(3 * iCol) + 0] = grey;
+                        camPtr[(3 * iCol) + 1] = grey;
+                        camPtr[(3 * iCol) + 2] = grey;
+                    }
+                    camPtr += camData.Stride;
+                }
+
+                camImage.UnlockBits(camData);
+                camImages.Add(camImage);
+            }
+        }
+
 
         /// <summary>
         /// Handle click on the DlsHalt button

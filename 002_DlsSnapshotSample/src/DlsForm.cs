@@ -309,7 +309,7 @@ namespace Dls_Snapshot_Sample
             double BytexMaxSensorPixelValue = (double)(256) / (MaxSensorPixelValue + 1);
 
             // Lock camera image
-            CamImgBmpDta = CamImageBmp.LockBits(new Rectangle(0, 0, CamImageBmp.Width, CamImageBmp.Height), System.Drawing.Imaging.ImageLockMode.ReadOnly, CamImageBmp.PixelFormat);
+            CamImgBmpDta = CamImageBmp.LockBits(new Rectangle(0, 0, CamImageBmp.Width, CamImageBmp.Height), System.Drawing.Imaging.ImageLockMode.WriteOnly, CamImageBmp.PixelFormat);
             CamImageRGBData = (byte*)(void*)CamImgBmpDta.Scan0;
 
             // Convert sensor pixel values
@@ -400,7 +400,7 @@ namespace Dls_Snapshot_Sample
         unsafe private void drawProjectorImage()
         {
             Bitmap tempImageBitmap = new Bitmap((int)this.m_ProjectorFrameInfo.Width, (int)this.m_ProjectorFrameInfo.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-            System.Drawing.Imaging.BitmapData projectorImageBmpDta = tempImageBitmap.LockBits(new Rectangle(0, 0, (int)tempImageBitmap.Width, (int)tempImageBitmap.Height), System.Drawing.Imaging.ImageLockMode.ReadOnly, tempImageBitmap.PixelFormat);
+            System.Drawing.Imaging.BitmapData projectorImageBmpDta = tempImageBitmap.LockBits(new Rectangle(0, 0, (int)tempImageBitmap.Width, (int)tempImageBitmap.Height), System.Drawing.Imaging.ImageLockMode.WriteOnly, tempImageBitmap.PixelFormat);
             byte* projectorImageData = (byte*)(void*)projectorImageBmpDta.Scan0;
 
             for (ushort i = 0; i < this.m_ProjectorFrameInfo.Height; i++)
