@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
+using Xunit;
 
 namespace DlsSamples.Tests
 {
@@ -62,6 +63,21 @@ namespace DlsSamples.Tests
         public static int Grey(Image image, int x, int y)
         {
             return ((Bitmap)image).GetPixel(x, y).R;
+        }
+
+        /// <summary>
+        /// Checks that a camera image is the projected one as the stand-in's camera sees it: the
+        /// nearest projector pixel, mapped to 0..max at LED 50, then shown as value * 256 / (max + 1).
+        /// </summary>
+        public static void AssertSeen(Image projector, Image camera, Size size, int max)
+        {
+            Assert.Equal(size, camera.Size);
+            for (int y = 0; y < size.Height; y += 7)
+                for (int x = 0; x < size.Width; x += 5)
+                {
+                    int value = Grey(projector, x * projector.Width / size.Width, y * projector.Height / size.Height) * max * 50 / 25500;
+                    Assert.Equal(value * 256 / (max + 1), Grey(camera, x, y));
+                }
         }
 
         public void Dispose()
