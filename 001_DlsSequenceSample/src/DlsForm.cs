@@ -735,6 +735,15 @@ namespace Dls_Sequence_Sample
                         }
                     }
                 }
+                else
+                {
+                    // The frame that took the deleted one's place has no camera image yet.
+                    pictureBoxCamera.Image = null;
+                    if (m_SecondCamera)
+                    {
+                        pictureBoxCamera2.Image = null;
+                    }
+                }
             }
         }
 

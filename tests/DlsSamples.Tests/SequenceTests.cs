@@ -205,5 +205,111 @@ namespace DlsSamples.Tests
                 Assert.Equal("FrameNumber: 6", d.Status2);
             }
         }
+
+        [Fact]
+        public void FrameNumberShowsThatFramesImages()
+        {
+            using (var d = new FormDriver(new DlsForm(), "2"))
+            {
+                Capture(d, ThreeFrames().Take(2).ToArray());
+                Drop(d, ThreeFrames()[2]);
+                var frameNumber = d.UpDown("numericUpDownFrameNumber");
+                frameNumber.Value = 1;
+                Assert.Same(d.Get<List<Image>>("m_Image")[0], d.Pane("pictureBoxProjector").Image);
+                Assert.Equal(Seen(60, 1023), FormDriver.Grey(d.Pane("pictureBoxCamera").Image, 320, 256));
+                Assert.Equal(Seen(60, 4095), FormDriver.Grey(d.Pane("pictureBoxCamera2").Image, 240, 180));
+                // Frame 3 was dropped after the last DlsPrepare.
+                frameNumber.Value = 3;
+                Assert.Same(d.Get<List<Image>>("m_Image")[2], d.Pane("pictureBoxProjector").Image);
+                Assert.Null(d.Pane("pictureBoxCamera").Image);
+                Assert.Null(d.Pane("pictureBoxCamera2").Image);
+            }
+        }
+
+        [Fact]
+        public void DeleteRemovesTheCurrentFrameEverywhere()
+        {
+            using (var d = new FormDriver(new DlsForm(), "2"))
+            {
+                Capture(d, ThreeFrames());
+                var frameNumber = d.UpDown("numericUpDownFrameNumber");
+                frameNumber.Value = 2;
+                d.Click("buttonFrameDelete_Click");
+                Assert.Equal(new[] { "seqA", "seqC" }, d.Get<List<String>>("m_ImageNames"));
+                Assert.Equal(2, d.Get<List<Image>>("m_CamImages").Count);
+                Assert.Equal(2, d.Get<List<Image>>("m_Cam2Images").Count);
+                Assert.Equal(2, d.Get<int>("m_CamImageCount"));
+                Assert.Same(d.Get<List<Image>>("m_Image")[1], d.Pane("pictureBoxProjector").Image);
+                Assert.Equal(Seen(150, 1023), FormDriver.Grey(d.Pane("pictureBoxCamera").Image, 320, 256));
+                Assert.Equal(Seen(150, 4095), FormDriver.Grey(d.Pane("pictureBoxCamera2").Image, 240, 180));
+
+                // The device still holds three frames: the smaller array is refused.
+                d.Click("buttonDlsGet_Click");
+                Assert.NotEqual("DlsGet: DLS_STATUS_OK", d.Status);
+
+                d.Click("buttonFrameDelete_Click");
+                d.Click("buttonFrameDelete_Click");
+                d.Click("buttonFrameDelete_Click");
+                Assert.Empty(d.Get<List<Image>>("m_Image"));
+                Assert.Null(d.Pane("pictureBoxProjector").Image);
+                Assert.Null(d.Pane("pictureBoxCamera").Image);
+                Assert.Null(d.Pane("pictureBoxCamera2").Image);
+            }
+        }
+
+        [Fact]
+        public void DeleteShowsNoCameraImageForAFrameNotCapturedYet()
+        {
+            using (var d = new FormDriver(new DlsForm()))
+            {
+                Capture(d, ThreeFrames().Take(2).ToArray());
+                Drop(d, ThreeFrames()[2]);
+                d.UpDown("numericUpDownFrameNumber").Value = 2;
+                d.Click("buttonFrameDelete_Click");
+                Assert.Same(d.Get<List<Image>>("m_Image")[1], d.Pane("pictureBoxProjector").Image);
+                Assert.Null(d.Pane("pictureBoxCamera").Image);
+            }
+        }
+
+        [Fact]
+        public void RotateTurnsEachCameraPaneAndUncheckingRestoresIt()
+        {
+            using (var d = new FormDriver(new DlsForm(), "2"))
+            {
+                Capture(d, MakeImage("seqSplit", 1280, 800, Color.Black, true));
+                foreach (var camera in new[] { "", "2" })
+                {
+                    var pane = d.Pane("pictureBoxCamera" + camera);
+                    var rotate = d.CheckBox("checkBox" + camera + "Rotate180");
+                    Assert.NotEqual(0, FormDriver.Grey(pane.Image, 0, 0));
+                    rotate.Checked = true;
+                    Assert.Equal(0, FormDriver.Grey(pane.Image, 0, 0));
+                    Assert.NotEqual(0, FormDriver.Grey(pane.Image, pane.Image.Width - 1, 0));
+                    rotate.Checked = false;
+                    Assert.NotEqual(0, FormDriver.Grey(pane.Image, 0, 0));
+                }
+            }
+        }
+
+        [Fact]
+        public void MouseDownOnACameraPaneWritesItsImageOut()
+        {
+            using (var d = new FormDriver(new DlsForm(), "2"))
+            {
+                Capture(d, ThreeFrames());
+                foreach (var camera in new[] { "1", "2" })
+                {
+                    string file = Path.Combine(Path.GetTempPath(), "seqC_Camera" + camera + "_Out.png");
+                    File.Delete(file);
+                    var pane = d.Pane(camera == "1" ? "pictureBoxCamera" : "pictureBoxCamera2");
+                    d.Call(pane.Name + "_MouseDown", pane, new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
+                    using (var written = new Bitmap(file))
+                    {
+                        Assert.Equal(pane.Image.Size, written.Size);
+                        Assert.Equal(FormDriver.Grey(pane.Image, 100, 100), FormDriver.Grey(written, 100, 100));
+                    }
+                }
+            }
+        }
     }
 }
