@@ -80,6 +80,27 @@ namespace DlsSamples.Tests
                 }
         }
 
+        /// <summary>
+        /// DlsAlloc, as both programs do it: the device's limits reach the up-downs.
+        /// </summary>
+        public void AssertAllocInquires(bool camera2)
+        {
+            Click("buttonDlsAlloc_Click");
+            Assert.Equal("DlsInquire: DLS_STATUS_OK", Status);
+            Assert.Equal(33333, UpDown("numericUpDownExposureTime").Value);
+            Assert.Equal(480, UpDown("numericUpDownGain").Maximum);
+            Assert.Equal(camera2, Pane("pictureBoxCamera2").Visible);
+        }
+
+        public void AssertSecondFreeFails()
+        {
+            Click("buttonDlsAlloc_Click");
+            Click("buttonDlsFree_Click");
+            Assert.Equal("DlsFree: DLS_STATUS_OK", Status);
+            Click("buttonDlsFree_Click");
+            Assert.NotEqual("DlsFree: DLS_STATUS_OK", Status);
+        }
+
         public void Dispose()
         {
             Click("buttonDlsFree_Click");

@@ -69,11 +69,7 @@ namespace DlsSamples.Tests
         {
             using (var d = new FormDriver(new DlsForm(), cameras))
             {
-                d.Click("buttonDlsAlloc_Click");
-                Assert.Equal("DlsInquire: DLS_STATUS_OK", d.Status);
-                Assert.Equal(33333, d.UpDown("numericUpDownExposureTime").Value);
-                Assert.Equal(480, d.UpDown("numericUpDownGain").Maximum);
-                Assert.Equal(camera2, d.Pane("pictureBoxCamera2").Visible);
+                d.AssertAllocInquires(camera2);
             }
         }
 
@@ -101,12 +97,7 @@ namespace DlsSamples.Tests
                 d.Click("buttonDlsConvert_Click");
                 Assert.StartsWith("DlsControl: ", d.Status);
                 Assert.NotEqual("DlsControl: DLS_STATUS_OK", d.Status);
-
-                d.Click("buttonDlsAlloc_Click");
-                d.Click("buttonDlsFree_Click");
-                Assert.Equal("DlsFree: DLS_STATUS_OK", d.Status);
-                d.Click("buttonDlsFree_Click");
-                Assert.NotEqual("DlsFree: DLS_STATUS_OK", d.Status);
+                d.AssertSecondFreeFails();
             }
         }
 
