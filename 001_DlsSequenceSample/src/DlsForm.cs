@@ -22,10 +22,15 @@ namespace Dls_Sequence_Sample
         private List<Image> m_Image;
 
         /// <summary>
-        /// The number of frames in the last prepared sequence. Frames with a 1-based number at or
-        /// below it have camera images.
+        /// The number of frames in the last prepared sequence that are still listed. Frames with a
+        /// 1-based number at or below it have camera images.
         /// </summary>
         private int m_CamImageCount;
+        /// <summary>
+        /// The frames of the last prepared sequence, deleted ones included: the device sends a
+        /// camera image for each of them.
+        /// </summary>
+        private List<Image> m_PreparedImages;
         /// <summary>
         /// Index-aligned with m_Image.
         /// </summary>
@@ -78,6 +83,7 @@ namespace Dls_Sequence_Sample
             m_CamImages = new List<Image>();
             m_Cam2Images = new List<Image>();
             m_CamImageNames = new List<String>();
+            m_PreparedImages = new List<Image>();
         }
 
 
@@ -109,6 +115,7 @@ namespace Dls_Sequence_Sample
             Image m_CamImg = new Bitmap(w, h, PixelFormat.Format24bppRgb);
             Graphics graph = Graphics.FromImage(m_CamImg);
             graph.FillRectangle(Brushes.White, 0, 0, w, h);
+            graph.Dispose();
             pb.Load(files[0]);
 
             for (int i = 0; i < files.Count(); i++)
@@ -331,8 +338,12 @@ namespace Dls_Sequence_Sample
                 return;
             }
 
-            // The LED status is not checked, so the steps after it run even if this call fails.
-            DlsImport.Control(1, DlsImport.DlsControlCodes.DLS_LED_BRIGHTNESS, ref ledValue);
+            status = (DlsImport.Result)DlsImport.Control(1, DlsImport.DlsControlCodes.DLS_LED_BRIGHTNESS, ref ledValue);
+            if (status != DlsImport.Result.DLS_STATUS_OK)
+            {
+                toolStripStatusLabel1.Text = "DlsControl: " + DlsErrorString(status);
+                return;
+            }
 
             status = (DlsImport.Result)DlsImport.Control(1, DlsImport.DlsControlCodes.DLS_SENSOR_GAIN, ref gainValue);
             if (status != DlsImport.Result.DLS_STATUS_OK)
@@ -387,9 +398,10 @@ namespace Dls_Sequence_Sample
             status = (DlsImport.Result)DlsImport.Prepare(1, m_Image.Count, ref m_ImageData, continuous);
             toolStripStatusLabel1.Text = "DlsPrepare: " + DlsErrorString(status);
 
-            // This count sets how many frames Get expects and which frames have camera images. It
-            // is set whatever status Prepare returned.
+            // These set how many frames Get expects and which frames have camera images. They
+            // are set whatever status Prepare returned.
             m_CamImageCount = m_Image.Count;
+            m_PreparedImages = new List<Image>(m_Image);
             return;
         }
 
@@ -412,7 +424,11 @@ namespace Dls_Sequence_Sample
                 if (m_Image.ElementAt(iterator).Width == originalImage.Width && m_Image.ElementAt(iterator).Height == originalImage.Height)
                 {
                     Rectangle cloneRect = new Rectangle(0, 0, m_ProjectorFrameInfo.Width, m_ProjectorFrameInfo.Height);
-                    originalImage = new Bitmap(((Bitmap)m_Image.ElementAt(iterator)).Clone(cloneRect, PixelFormat.Format32bppRgb));
+                    using (Bitmap clone = ((Bitmap)m_Image.ElementAt(iterator)).Clone(cloneRect, PixelFormat.Format32bppRgb))
+                    {
+                        originalImage.Dispose();
+                        originalImage = new Bitmap(clone);
+                    }
                 }
                 else
                 {
@@ -433,6 +449,7 @@ namespace Dls_Sequence_Sample
                     g.Clear(Color.Black);
                     // Draw the scaled image onto the canvas.
                     g.DrawImage(m_Image.ElementAt(iterator), xShift, yShift, newImWidth, newImHeight);
+                    g.Dispose();
                 }
                 BitmapData originalData = originalImage.LockBits(new Rectangle(0, 0, originalImage.Width, originalImage.Height), ImageLockMode.ReadOnly, originalImage.PixelFormat);
                 BitmapData convertedData = convertedImage.LockBits(new Rectangle(0, 0, convertedImage.Width, convertedImage.Height), ImageLockMode.ReadWrite, convertedImage.PixelFormat);
@@ -469,6 +486,8 @@ namespace Dls_Sequence_Sample
                 originalImage.UnlockBits(originalData);
                 convertedImage.UnlockBits(convertedData);
             }
+            originalImage.Dispose();
+            convertedImage.Dispose();
         }
 
 
@@ -524,7 +543,7 @@ namespace Dls_Sequence_Sample
             // Camera 1 frames are sized by Width * Height and camera 2 frames by Stride * Height.
             // When there is no second camera, frameInfo2 keeps its zeroed default, so its term
             // adds nothing. For example, 5 frames at 1280 x 1024 give 6,553,600 values.
-            camImageData = new UInt16[m_CamImageCount * ((frameInfo.Width * frameInfo.Height) + (frameInfo2.Stride * frameInfo2.Height))];
+            camImageData = new UInt16[m_PreparedImages.Count * ((frameInfo.Width * frameInfo.Height) + (frameInfo2.Stride * frameInfo2.Height))];
             status = (DlsImport.Result)DlsImport.Inquire(1, DlsImport.DlsControlCodes.DLS_MAXIMUM_SENSOR_PIXEL_VALUE, ref maxSensorPixelValue);
             if (status != DlsImport.Result.DLS_STATUS_OK)
             {
@@ -551,14 +570,23 @@ namespace Dls_Sequence_Sample
                 return;
             }
 
+            // The drop placeholder stands in both lists and may be on a pane, so it is kept.
+            foreach (Image image in m_CamImages.Except(m_Cam2Images).Except(new[] { pictureBoxCamera.Image, pictureBoxCamera2.Image }))
+            {
+                image.Dispose();
+            }
             m_CamImages.Clear();
             convertCameraImages(frameInfo, maxSensorPixelValue, imageOffset, camImageData, ref m_CamImages);
 
             if (m_SecondCamera)
             {
+                foreach (Image image in m_Cam2Images.Except(m_CamImages).Except(new[] { pictureBoxCamera.Image, pictureBoxCamera2.Image }))
+                {
+                    image.Dispose();
+                }
                 m_Cam2Images.Clear();
                 // Camera 2 frames start right after all camera 1 frames in the same buffer.
-                imageOffset = m_CamImageCount * (frameInfo.Width * frameInfo.Height);
+                imageOffset = m_PreparedImages.Count * (frameInfo.Width * frameInfo.Height);
                 convertCameraImages(frameInfo2, max2SensorPixelValue, imageOffset, camImageData, ref m_Cam2Images);
             }
 
@@ -597,8 +625,13 @@ namespace Dls_Sequence_Sample
             // Maps 0..maxSensorPixelValue onto 0..255, as in the snapshot sample.
             double byteFactor = (double)256 / (maxSensorPixelValue + 1);
 
-            for (int iterator = 0; iterator < m_CamImageCount; iterator++)
+            for (int iterator = 0; iterator < m_PreparedImages.Count; iterator++)
             {
+                // A frame deleted since Prepare is still sent, but gets no camera image.
+                if (!m_Image.Contains(m_PreparedImages[iterator]))
+                {
+                    continue;
+                }
                 Bitmap camImage = new Bitmap(frameInfo.Width, frameInfo.Height, PixelFormat.Format24bppRgb);
                 BitmapData camData = camImage.LockBits(new Rectangle(0, 0, camImage.Width, camImage.Height), ImageLockMode.WriteOnly, camImage.PixelFormat);
                 byte* camPtr = (byte*)camData.Scan0.ToPointer();
@@ -689,6 +722,7 @@ namespace Dls_Sequence_Sample
             }
             // The current frame is removed from every list. The camera lists and names are touched
             // only when that frame was captured, so all lists stay index-aligned.
+            Image removed = m_Image.ElementAt((int)numericUpDownFrameNumber.Value - 1);
             m_Image.RemoveAt((int)numericUpDownFrameNumber.Value - 1);
             m_ImageNames.RemoveAt((int)numericUpDownFrameNumber.Value - 1);
             if ((int)numericUpDownFrameNumber.Value <= m_CamImageCount)
@@ -745,6 +779,8 @@ namespace Dls_Sequence_Sample
                     }
                 }
             }
+            // Disposing the frame releases the file that Image.FromFile keeps locked.
+            removed.Dispose();
         }
 
 

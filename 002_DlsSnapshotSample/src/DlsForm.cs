@@ -184,9 +184,14 @@ namespace Dls_Snapshot_Sample
             int              Continuous;
 
             // Set control values
-            DlsImport.Control(1, DlsImport.DlsControlCodes.DLS_LED_BRIGHTNESS, ref Led);
+            result = DlsImport.Control(1, DlsImport.DlsControlCodes.DLS_LED_BRIGHTNESS, ref Led);
+            if (0 != result)
+            {
+                toolStripStatusLabel1.Text = "DlsControl: " + DlsErrorString(result);
+                return;
+            }
 
-            // Gain and exposure must both be accepted before Prepare is reached.
+            // Gain and exposure must also be accepted before Prepare is reached.
             result = DlsImport.Control(1, DlsImport.DlsControlCodes.DLS_SENSOR_GAIN, ref Gain);
             if (0 != result)
             {
@@ -285,6 +290,8 @@ namespace Dls_Snapshot_Sample
             {
                 CamImageBmp = new Bitmap(CameraFrameInfo.Width, CameraFrameInfo.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                 convertCameraImages(CameraFrameInfo, MaxSensorPixelValue, 0, CameraFrames, ref CamImageBmp);
+                // The bitmap of the previous Get is released before it is replaced.
+                pictureBoxCamera.Image?.Dispose();
                 pictureBoxCamera.Image = (Image)CamImageBmp;
             }
 
@@ -295,6 +302,7 @@ namespace Dls_Snapshot_Sample
                 // The second camera's pixels follow the first camera's in the same buffer, so its
                 // offset is the first camera's pixel count. For example, 640 * 480 gives 307200.
                 convertCameraImages(Camera2FrameInfo, MaxSensor2PixelValue, (int)(CameraFrameInfo.Width * CameraFrameInfo.Height), CameraFrames, ref CamImageBmp);
+                pictureBoxCamera2.Image?.Dispose();
                 pictureBoxCamera2.Image = (Image)CamImageBmp;
             }
         }

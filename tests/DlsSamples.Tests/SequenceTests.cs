@@ -234,9 +234,12 @@ namespace DlsSamples.Tests
                 Assert.Equal(Seen(150, 1023), FormDriver.Grey(d.Pane("pictureBoxCamera").Image, 320, 256));
                 Assert.Equal(Seen(150, 4095), FormDriver.Grey(d.Pane("pictureBoxCamera2").Image, 240, 180));
 
-                // The device still holds three frames: the smaller array is refused.
+                // The device still sends three frames; the deleted one's images are left out.
                 d.Click("buttonDlsGet_Click");
-                Assert.NotEqual("DlsGet: DLS_STATUS_OK", d.Status);
+                Assert.Equal("DlsGet: DLS_STATUS_OK", d.Status);
+                Assert.Equal(2, d.Get<List<Image>>("m_CamImages").Count);
+                Assert.Equal(Seen(150, 1023), FormDriver.Grey(d.Pane("pictureBoxCamera").Image, 320, 256));
+                Assert.Equal(Seen(150, 4095), FormDriver.Grey(d.Pane("pictureBoxCamera2").Image, 240, 180));
 
                 d.Click("buttonFrameDelete_Click");
                 d.Click("buttonFrameDelete_Click");
