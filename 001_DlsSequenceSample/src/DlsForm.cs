@@ -213,7 +213,7 @@ namespace Dls_Sequence_Sample
 
             // Every failure path below calls Free(1), so the device is not left allocated after a
             // partial setup.
-            result = (DlsImport.Result)DlsImport.Alloc(0, 0, ref frame_buffer_size);
+            result = DlsImport.Alloc(0, 0, ref frame_buffer_size);
             if (result != DlsImport.Result.DLS_STATUS_OK)
             {
                 toolStripStatusLabel1.Text = "DlsAlloc: " + DlsErrorString(result);
@@ -221,7 +221,7 @@ namespace Dls_Sequence_Sample
                 return;
             }
 
-            result = (DlsImport.Result)DlsImport.Inquire(1, DlsImport.DlsControlCodes.DLS_MINIMUM_FRAME_TIME, ref max_exposure);
+            result = DlsImport.Inquire(1, DlsImport.DlsControlCodes.DLS_MINIMUM_FRAME_TIME, ref max_exposure);
             if (result != DlsImport.Result.DLS_STATUS_OK)
             {
                 toolStripStatusLabel1.Text = "DlsInquire: " + DlsErrorString(result);
@@ -229,7 +229,7 @@ namespace Dls_Sequence_Sample
                 return;
             }
 
-            result = (DlsImport.Result)DlsImport.Inquire(1, DlsImport.DlsControlCodes.DLS_MINIMUM_EXPOSURE_TIME, ref min_exposure);
+            result = DlsImport.Inquire(1, DlsImport.DlsControlCodes.DLS_MINIMUM_EXPOSURE_TIME, ref min_exposure);
             if (result != DlsImport.Result.DLS_STATUS_OK)
             {
                 toolStripStatusLabel1.Text = "DlsInquire: " + DlsErrorString(result);
@@ -237,7 +237,7 @@ namespace Dls_Sequence_Sample
                 return;
             }
 
-            result = (DlsImport.Result)DlsImport.Inquire(1, DlsImport.DlsControlCodes.DLS_MAXIMUM_SENSOR_GAIN, ref max_gain);
+            result = DlsImport.Inquire(1, DlsImport.DlsControlCodes.DLS_MAXIMUM_SENSOR_GAIN, ref max_gain);
             if (result != DlsImport.Result.DLS_STATUS_OK)
             {
                 toolStripStatusLabel1.Text = "DlsInquire: " + DlsErrorString(result);
@@ -245,7 +245,7 @@ namespace Dls_Sequence_Sample
                 return;
             }
 
-            result = (DlsImport.Result)DlsImport.Inquire_ProjectorImageInfo(1, ref m_ProjectorFrameInfo);
+            result = DlsImport.Inquire_ProjectorImageInfo(1, ref m_ProjectorFrameInfo);
             if (result != DlsImport.Result.DLS_STATUS_OK)
             {
                 toolStripStatusLabel1.Text = "DlsInquire: " + DlsErrorString(result);
@@ -253,7 +253,7 @@ namespace Dls_Sequence_Sample
                 return;
             }
 
-            result = (DlsImport.Result)DlsImport.Inquire_Sensor2ImageInfo(1, ref frameInfo2);
+            result = DlsImport.Inquire_Sensor2ImageInfo(1, ref frameInfo2);
             if (result != DlsImport.Result.DLS_STATUS_OK)
             {
                 // NOT_ONLINE for sensor 2 means a single-camera unit. The result is reset to OK,
@@ -307,7 +307,7 @@ namespace Dls_Sequence_Sample
             var cwc = new CWaitCursor();
             DlsImport.Result status;
 
-            status = (DlsImport.Result)DlsImport.Free(1);
+            status = DlsImport.Free(1);
             toolStripStatusLabel1.Text = "DlsFree: " + DlsErrorString(status);
             if (status == DlsImport.Result.DLS_STATUS_OK)
             {
@@ -338,14 +338,14 @@ namespace Dls_Sequence_Sample
                 return;
             }
 
-            status = (DlsImport.Result)DlsImport.Control(1, DlsImport.DlsControlCodes.DLS_LED_BRIGHTNESS, ref ledValue);
+            status = DlsImport.Control(1, DlsImport.DlsControlCodes.DLS_LED_BRIGHTNESS, ref ledValue);
             if (status != DlsImport.Result.DLS_STATUS_OK)
             {
                 toolStripStatusLabel1.Text = "DlsControl: " + DlsErrorString(status);
                 return;
             }
 
-            status = (DlsImport.Result)DlsImport.Control(1, DlsImport.DlsControlCodes.DLS_SENSOR_GAIN, ref gainValue);
+            status = DlsImport.Control(1, DlsImport.DlsControlCodes.DLS_SENSOR_GAIN, ref gainValue);
             if (status != DlsImport.Result.DLS_STATUS_OK)
             {
                 toolStripStatusLabel1.Text = "DlsControl: " + DlsErrorString(status);
@@ -353,7 +353,7 @@ namespace Dls_Sequence_Sample
             }
             if (m_SecondCamera)
             {
-                status = (DlsImport.Result)DlsImport.Control(1, DlsImport.DlsControlCodes.DLS_SENSOR2_GAIN, ref gainValue);
+                status = DlsImport.Control(1, DlsImport.DlsControlCodes.DLS_SENSOR2_GAIN, ref gainValue);
                 if (status != DlsImport.Result.DLS_STATUS_OK)
                 {
                     toolStripStatusLabel1.Text = "DlsControl: " + DlsErrorString(status);
@@ -362,7 +362,7 @@ namespace Dls_Sequence_Sample
             }
 
 
-            status = (DlsImport.Result)DlsImport.Control(1, DlsImport.DlsControlCodes.DLS_EXPOSURE_TIME, ref exposureValue);
+            status = DlsImport.Control(1, DlsImport.DlsControlCodes.DLS_EXPOSURE_TIME, ref exposureValue);
             if (status != DlsImport.Result.DLS_STATUS_OK)
             {
                 toolStripStatusLabel1.Text = "DlsControl: " + DlsErrorString(status);
@@ -395,7 +395,7 @@ namespace Dls_Sequence_Sample
                 continuous = 0;
             }
 
-            status = (DlsImport.Result)DlsImport.Prepare(1, m_Image.Count, ref m_ImageData, continuous);
+            status = DlsImport.Prepare(1, m_Image.Count, ref m_ImageData, continuous);
             toolStripStatusLabel1.Text = "DlsPrepare: " + DlsErrorString(status);
 
             // These set how many frames Get expects and which frames have camera images. They
@@ -501,7 +501,7 @@ namespace Dls_Sequence_Sample
             var cwc = new CWaitCursor();
             DlsImport.Result status;
 
-            status = (DlsImport.Result)DlsImport.Start(1);
+            status = DlsImport.Start(1);
             toolStripStatusLabel1.Text = "DlsStart: " + DlsErrorString(status);
             return;
         }
@@ -525,7 +525,7 @@ namespace Dls_Sequence_Sample
             DlsImport.tDlsFrameInfo frameInfo2 = new DlsImport.tDlsFrameInfo();
 
 
-            status = (DlsImport.Result)DlsImport.Inquire_SensorImageInfo(1, ref frameInfo);
+            status = DlsImport.Inquire_SensorImageInfo(1, ref frameInfo);
             if (status != DlsImport.Result.DLS_STATUS_OK)
             {
                 toolStripStatusLabel1.Text = "DlsInquire: " + DlsErrorString(status);
@@ -533,7 +533,7 @@ namespace Dls_Sequence_Sample
             }
             if (m_SecondCamera)
             {
-                status = (DlsImport.Result)DlsImport.Inquire_Sensor2ImageInfo(1, ref frameInfo2);
+                status = DlsImport.Inquire_Sensor2ImageInfo(1, ref frameInfo2);
                 if (status != DlsImport.Result.DLS_STATUS_OK)
                 {
                     toolStripStatusLabel2.Text = "DlsInquire: " + DlsErrorString(status);
@@ -544,7 +544,7 @@ namespace Dls_Sequence_Sample
             // When there is no second camera, frameInfo2 keeps its zeroed default, so its term
             // adds nothing. For example, 5 frames at 1280 x 1024 give 6,553,600 values.
             camImageData = new UInt16[m_PreparedImages.Count * ((frameInfo.Width * frameInfo.Height) + (frameInfo2.Stride * frameInfo2.Height))];
-            status = (DlsImport.Result)DlsImport.Inquire(1, DlsImport.DlsControlCodes.DLS_MAXIMUM_SENSOR_PIXEL_VALUE, ref maxSensorPixelValue);
+            status = DlsImport.Inquire(1, DlsImport.DlsControlCodes.DLS_MAXIMUM_SENSOR_PIXEL_VALUE, ref maxSensorPixelValue);
             if (status != DlsImport.Result.DLS_STATUS_OK)
             {
                 toolStripStatusLabel1.Text = "DlsInquire: " + DlsErrorString(status);
@@ -552,7 +552,7 @@ namespace Dls_Sequence_Sample
             }
             if (m_SecondCamera)
             {
-                status = (DlsImport.Result)DlsImport.Inquire(1, DlsImport.DlsControlCodes.DLS_MAXIMUM_SENSOR2_PIXEL_VALUE, ref max2SensorPixelValue);
+                status = DlsImport.Inquire(1, DlsImport.DlsControlCodes.DLS_MAXIMUM_SENSOR2_PIXEL_VALUE, ref max2SensorPixelValue);
                 if (status != DlsImport.Result.DLS_STATUS_OK)
                 {
                     toolStripStatusLabel1.Text = "DlsInquire: " + DlsErrorString(status);
@@ -560,7 +560,7 @@ namespace Dls_Sequence_Sample
                 }
             }
 
-            status = (DlsImport.Result)DlsImport.Get(1, ref camImageData, ref frameNumber);
+            status = DlsImport.Get(1, ref camImageData, ref frameNumber);
             toolStripStatusLabel1.Text = "DlsGet: " + DlsErrorString(status);
             toolStripStatusLabel2.Text = "FrameNumber: " + string.Format("{0}", frameNumber);
 
@@ -665,7 +665,7 @@ namespace Dls_Sequence_Sample
             var cwc = new CWaitCursor();
             DlsImport.Result status;
 
-            status = (DlsImport.Result)DlsImport.Halt(1);
+            status = DlsImport.Halt(1);
             toolStripStatusLabel1.Text = "DlsHalt: " + DlsErrorString(status);
             toolStripStatusLabel2.Text = "";
             return;
