@@ -81,7 +81,7 @@ namespace Dls_Snapshot_Sample
             result = DlsImport.Alloc(0, 0, ref Handles);
             // Every failure after Alloc frees device 1, so the Alloc button can be pressed again
             // from a clean state.
-            if (0 != result)
+            if (DlsImport.Result.DLS_STATUS_OK != result)
             {
                 toolStripStatusLabel1.Text = "DlsAlloc: " + DlsErrorString(result);
                 DlsImport.Free(1);
@@ -90,7 +90,7 @@ namespace Dls_Snapshot_Sample
 
             // Get/set control values
             result = DlsImport.Inquire(1, DlsImport.DlsControlCodes.DLS_MINIMUM_FRAME_TIME, ref MinimumFrameTime);
-            if (0 != result)
+            if (DlsImport.Result.DLS_STATUS_OK != result)
             {
                 toolStripStatusLabel1.Text = "DlsInquire: " + DlsErrorString(result);
                 DlsImport.Free(1);
@@ -98,7 +98,7 @@ namespace Dls_Snapshot_Sample
             }
 
             result = DlsImport.Inquire(1, DlsImport.DlsControlCodes.DLS_MINIMUM_EXPOSURE_TIME, ref MinimumExposureTime);
-            if (0 != result)
+            if (DlsImport.Result.DLS_STATUS_OK != result)
             {
                 toolStripStatusLabel1.Text = "DlsInquire: " + DlsErrorString(result);
                 DlsImport.Free(1);
@@ -106,7 +106,7 @@ namespace Dls_Snapshot_Sample
             }
 
             result = DlsImport.Inquire(1, DlsImport.DlsControlCodes.DLS_MAXIMUM_SENSOR_GAIN, ref MaximumSensorGain);
-            if (0 != result)
+            if (DlsImport.Result.DLS_STATUS_OK != result)
             {
                 toolStripStatusLabel1.Text = "DlsInquire: " + DlsErrorString(result);
                 DlsImport.Free(1);
@@ -115,7 +115,7 @@ namespace Dls_Snapshot_Sample
 
             // Get projection pattern dimensions
             result = DlsImport.Inquire_ProjectorImageInfo(1, ref m_ProjectorFrameInfo);
-            if (0 != result)
+            if (DlsImport.Result.DLS_STATUS_OK != result)
             {
                 toolStripStatusLabel1.Text = "DlsInquire: " + DlsErrorString(result);
                 DlsImport.Free(1);
@@ -127,7 +127,7 @@ namespace Dls_Snapshot_Sample
             // Only DLS_STATUS_NOT_ONLINE is accepted here, and it means there is one camera. The
             // result is reset so the status line reads as success; any other error frees the
             // device.
-            if (0 != result)
+            if (DlsImport.Result.DLS_STATUS_OK != result)
             {
                 if (DlsImport.Result.DLS_STATUS_NOT_ONLINE != result)
                 {
@@ -136,7 +136,7 @@ namespace Dls_Snapshot_Sample
                     return;
                 }
 
-                result = 0; // DLS_STATUS_NOT_ONLINE, no second camera detected
+                result = DlsImport.Result.DLS_STATUS_OK; // DLS_STATUS_NOT_ONLINE, no second camera detected
             }
             else
                 m_SecondCamera = true;
@@ -169,7 +169,7 @@ namespace Dls_Snapshot_Sample
 
             DlsImport.Result result = DlsImport.Free(1);
             toolStripStatusLabel1.Text = "DlsFree: " + DlsErrorString(result);
-            if (0 == result)
+            if (DlsImport.Result.DLS_STATUS_OK == result)
                 m_SecondCamera = false;
         }
 
@@ -185,7 +185,7 @@ namespace Dls_Snapshot_Sample
 
             // Set control values
             result = DlsImport.Control(1, DlsImport.DlsControlCodes.DLS_LED_BRIGHTNESS, ref Led);
-            if (0 != result)
+            if (DlsImport.Result.DLS_STATUS_OK != result)
             {
                 toolStripStatusLabel1.Text = "DlsControl: " + DlsErrorString(result);
                 return;
@@ -193,14 +193,14 @@ namespace Dls_Snapshot_Sample
 
             // Gain and exposure must also be accepted before Prepare is reached.
             result = DlsImport.Control(1, DlsImport.DlsControlCodes.DLS_SENSOR_GAIN, ref Gain);
-            if (0 != result)
+            if (DlsImport.Result.DLS_STATUS_OK != result)
             {
                 toolStripStatusLabel1.Text = "DlsControl: " + DlsErrorString(result);
                 return;
             }
 
             result = DlsImport.Control(1, DlsImport.DlsControlCodes.DLS_EXPOSURE_TIME, ref Exposure);
-            if (0 != result)
+            if (DlsImport.Result.DLS_STATUS_OK != result)
             {
                 toolStripStatusLabel1.Text = "DlsControl: " + DlsErrorString(result);
                 return;
@@ -242,7 +242,7 @@ namespace Dls_Snapshot_Sample
             CameraFrameInfo.Stride = 0;
             CameraFrameInfo.Width = 0;
             result = DlsImport.Inquire_SensorImageInfo(1, ref CameraFrameInfo);
-            if (0 != result)
+            if (DlsImport.Result.DLS_STATUS_OK != result)
             {
                 toolStripStatusLabel1.Text = "DlsInquire: " + DlsErrorString(result);
                 return;
@@ -252,7 +252,7 @@ namespace Dls_Snapshot_Sample
             if (m_SecondCamera)
             {
                 result = DlsImport.Inquire_Sensor2ImageInfo(1, ref Camera2FrameInfo);
-                if (0 != result)
+                if (DlsImport.Result.DLS_STATUS_OK != result)
                 {
                     toolStripStatusLabel2.Text = "DlsInquire: " + DlsErrorString(result);
                     return;
@@ -264,7 +264,7 @@ namespace Dls_Snapshot_Sample
 
             // Get available pixel value
             result = DlsImport.Inquire(1, DlsImport.DlsControlCodes.DLS_MAXIMUM_SENSOR_PIXEL_VALUE, ref MaxSensorPixelValue);
-            if (0 != result)
+            if (DlsImport.Result.DLS_STATUS_OK != result)
             {
                 toolStripStatusLabel1.Text = "DlsInquire: " + DlsErrorString(result);
                 return;
@@ -273,7 +273,7 @@ namespace Dls_Snapshot_Sample
             if (m_SecondCamera)
             {
                 result = DlsImport.Inquire(1, DlsImport.DlsControlCodes.DLS_MAXIMUM_SENSOR2_PIXEL_VALUE, ref MaxSensor2PixelValue);
-                if (0 != result)
+                if (DlsImport.Result.DLS_STATUS_OK != result)
                 {
                     toolStripStatusLabel1.Text = "DlsInquire: " + DlsErrorString(result);
                     return;
@@ -286,24 +286,24 @@ namespace Dls_Snapshot_Sample
             toolStripStatusLabel2.Text = "FrameNumber: " + string.Format("{0}", FrameNumber);
 
             // Convert Sensor 1 camera pixel values to bitmap if frame was received
-            if (0 == result)
+            if (DlsImport.Result.DLS_STATUS_OK == result)
             {
                 CamImageBmp = new Bitmap(CameraFrameInfo.Width, CameraFrameInfo.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                 convertCameraImages(CameraFrameInfo, MaxSensorPixelValue, 0, CameraFrames, ref CamImageBmp);
                 // The bitmap of the previous Get is released before it is replaced.
                 pictureBoxCamera.Image?.Dispose();
-                pictureBoxCamera.Image = (Image)CamImageBmp;
+                pictureBoxCamera.Image = CamImageBmp;
             }
 
             // Convert Sensor 2 camera pixel values to bitmap if frame was received and second camera is present
-            if (0 == result && m_SecondCamera)
+            if (DlsImport.Result.DLS_STATUS_OK == result && m_SecondCamera)
             {
                 CamImageBmp = new Bitmap(Camera2FrameInfo.Width, Camera2FrameInfo.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                 // The second camera's pixels follow the first camera's in the same buffer, so its
                 // offset is the first camera's pixel count. For example, 640 * 480 gives 307200.
-                convertCameraImages(Camera2FrameInfo, MaxSensor2PixelValue, (int)(CameraFrameInfo.Width * CameraFrameInfo.Height), CameraFrames, ref CamImageBmp);
+                convertCameraImages(Camera2FrameInfo, MaxSensor2PixelValue, CameraFrameInfo.Width * CameraFrameInfo.Height, CameraFrames, ref CamImageBmp);
                 pictureBoxCamera2.Image?.Dispose();
-                pictureBoxCamera2.Image = (Image)CamImageBmp;
+                pictureBoxCamera2.Image = CamImageBmp;
             }
         }
 
@@ -381,11 +381,11 @@ namespace Dls_Snapshot_Sample
             {
                 // Points at the centre column of row Height / 2 + i; j steps right and LineOffset
                 // - j - 1 mirrors it left. With a width of 640, j = 0 writes columns 320 and 319.
-                int LineOffset = (int)DestOffset + m_ProjectorFrameInfo.Width * (i + (int)m_ProjectorFrameInfo.Height / 2);
+                int LineOffset = DestOffset + m_ProjectorFrameInfo.Width * (i + m_ProjectorFrameInfo.Height / 2);
 
                 for (j = 0; j < m_ProjectorFrameInfo.Width / 2; j++)
                 {
-                    fDistance = Math.Sqrt((double)(j * j + i * i));
+                    fDistance = Math.Sqrt(j * j + i * i);
                     fAngle    = fStep * fDistance + fAngle_Offset;
 
                     // 127.5 * (1 - cos) runs from 0 to 255, so it always fits a byte. Distance 0
@@ -407,8 +407,8 @@ namespace Dls_Snapshot_Sample
         /// </summary>
         unsafe private void drawProjectorImage()
         {
-            Bitmap tempImageBitmap = new Bitmap((int)this.m_ProjectorFrameInfo.Width, (int)this.m_ProjectorFrameInfo.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-            System.Drawing.Imaging.BitmapData projectorImageBmpDta = tempImageBitmap.LockBits(new Rectangle(0, 0, (int)tempImageBitmap.Width, (int)tempImageBitmap.Height), System.Drawing.Imaging.ImageLockMode.WriteOnly, tempImageBitmap.PixelFormat);
+            Bitmap tempImageBitmap = new Bitmap(this.m_ProjectorFrameInfo.Width, this.m_ProjectorFrameInfo.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            System.Drawing.Imaging.BitmapData projectorImageBmpDta = tempImageBitmap.LockBits(new Rectangle(0, 0, tempImageBitmap.Width, tempImageBitmap.Height), System.Drawing.Imaging.ImageLockMode.WriteOnly, tempImageBitmap.PixelFormat);
             byte* projectorImageData = (byte*)(void*)projectorImageBmpDta.Scan0;
 
             for (ushort i = 0; i < this.m_ProjectorFrameInfo.Height; i++)
@@ -425,7 +425,7 @@ namespace Dls_Snapshot_Sample
             }
 
             tempImageBitmap.UnlockBits(projectorImageBmpDta);
-            this.pictureBoxProjector.Image = (Image)tempImageBitmap;
+            this.pictureBoxProjector.Image = tempImageBitmap;
         }
     }
 }
