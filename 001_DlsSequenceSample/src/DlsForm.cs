@@ -89,8 +89,6 @@ namespace Dls_Sequence_Sample
 
         private void PictureBoxProjector_DragEnter(object sender, DragEventArgs e)
         {
-            PictureBox pb = (PictureBox)sender;
-
             if (e.Data.GetDataPresent(DataFormats.FileDrop) &&
                 (e.AllowedEffect & DragDropEffects.Copy) != 0)
             {
@@ -112,8 +110,8 @@ namespace Dls_Sequence_Sample
             int h = 1200;
             // One white placeholder bitmap is shared by every new frame for both cameras, so the
             // camera panes show white until a Get replaces the lists.
-            Image m_CamImg = new Bitmap(w, h, PixelFormat.Format24bppRgb);
-            Graphics graph = Graphics.FromImage(m_CamImg);
+            Image placeholder = new Bitmap(w, h, PixelFormat.Format24bppRgb);
+            Graphics graph = Graphics.FromImage(placeholder);
             graph.FillRectangle(Brushes.White, 0, 0, w, h);
             graph.Dispose();
             pb.Load(files[0]);
@@ -125,8 +123,8 @@ namespace Dls_Sequence_Sample
                 m_ImageNames.Add(Path.GetFileNameWithoutExtension(files[i]));
                 // Both camera lists and the names list get one entry per dropped file. This keeps
                 // them index-aligned with m_Image.
-                m_CamImages.Add(m_CamImg);
-                m_Cam2Images.Add(m_CamImg);
+                m_CamImages.Add(placeholder);
+                m_Cam2Images.Add(placeholder);
                 m_CamImageNames.Add("");
             }
             pictureBoxProjector.Image = m_Image.Last();
@@ -192,8 +190,7 @@ namespace Dls_Sequence_Sample
         private string DlsErrorString(DlsImport.Result result)
         {
             // Formats the enum value by name; a value with no name shows as its number.
-            string formatted = string.Format("{0}", result);
-            return (formatted);
+            return string.Format("{0}", result);
         }
 
         /// <summary>
@@ -204,16 +201,16 @@ namespace Dls_Sequence_Sample
         private void buttonDlsAlloc_Click(object sender, EventArgs e)
         {
             var cwc = new CWaitCursor();
-            int max_exposure = 0;
+            int min_frame_time = 0;
             int min_exposure = 0;
             int max_gain = 0;
-            uint[] frame_buffer_size = null;
+            uint[] handles = null;
             DlsImport.Result result = DlsImport.Result.DLS_STATUS_OK;
             DlsImport.tDlsFrameInfo frameInfo2 = new DlsImport.tDlsFrameInfo();
 
             // Every failure path below calls Free(1), so the device is not left allocated after a
             // partial setup.
-            result = DlsImport.Alloc(0, 0, ref frame_buffer_size);
+            result = DlsImport.Alloc(0, 0, ref handles);
             if (result != DlsImport.Result.DLS_STATUS_OK)
             {
                 toolStripStatusLabel1.Text = "DlsAlloc: " + DlsErrorString(result);
@@ -221,7 +218,7 @@ namespace Dls_Sequence_Sample
                 return;
             }
 
-            result = DlsImport.Inquire(1, DlsImport.DlsControlCodes.DLS_MINIMUM_FRAME_TIME, ref max_exposure);
+            result = DlsImport.Inquire(1, DlsImport.DlsControlCodes.DLS_MINIMUM_FRAME_TIME, ref min_frame_time);
             if (result != DlsImport.Result.DLS_STATUS_OK)
             {
                 toolStripStatusLabel1.Text = "DlsInquire: " + DlsErrorString(result);
@@ -281,7 +278,7 @@ namespace Dls_Sequence_Sample
             // Minimum is set before Value because NumericUpDown throws if Value lies outside
             // Minimum..Maximum.
             numericUpDownExposureTime.Minimum = min_exposure;
-            numericUpDownExposureTime.Value = max_exposure;
+            numericUpDownExposureTime.Value = min_frame_time;
 
             if (m_SecondCamera)
             {
