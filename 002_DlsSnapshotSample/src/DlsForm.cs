@@ -70,12 +70,12 @@ namespace Dls_Snapshot_Sample
             int              MaximumSensorGain = 0;
             uint[]           Handles = null;
             DlsImport.Result result = new DlsImport.Result();
-            DlsImport.tDlsFrameInfo CameraFrameInfo;
+            DlsImport.tDlsFrameInfo Camera2FrameInfo;
 
             // Initialise frame info before inquiring the second camera.
-            CameraFrameInfo.Height = 0;
-            CameraFrameInfo.Stride = 0;
-            CameraFrameInfo.Width  = 0;
+            Camera2FrameInfo.Height = 0;
+            Camera2FrameInfo.Stride = 0;
+            Camera2FrameInfo.Width  = 0;
 
             // Initialise the system and get all DLS Handles.
             result = DlsImport.Alloc(0, 0, ref Handles);
@@ -123,7 +123,7 @@ namespace Dls_Snapshot_Sample
             }
 
             // Check for second camera
-            result = DlsImport.Inquire_Sensor2ImageInfo(1, ref CameraFrameInfo);
+            result = DlsImport.Inquire_Sensor2ImageInfo(1, ref Camera2FrameInfo);
             // Only DLS_STATUS_NOT_ONLINE is accepted here, and it means there is one camera. The
             // result is reset so the status line reads as success; any other error frees the
             // device.
